@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MenuAnimator : MonoBehaviour {
+	
+	public ParticleSystem[] m_particleSystems;
+}
