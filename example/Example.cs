@@ -1,4 +1,3 @@
-// Plays the engine's part.
 using static System.Console;
 using System.Linq;
 using UnityEngine;
