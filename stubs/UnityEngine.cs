@@ -40,18 +40,18 @@ public class GameObject : Object {
 	}
 
 	public void SetActive(bool value) {
-		if (value && !activeSelf) SendMessage("OnEnable");
+		if (value && !activeSelf) SendMessage("OnEnable", null, false);
 		activeSelf = value;
 	}
 
-	public void SendMessage(string method, object argument = null) {
+	public void SendMessage(string method, object argument = null, bool requireReceiver = true) {
 		bool received = false;
 		foreach (MonoBehaviour script in m_components.OfType<MonoBehaviour>()) {
 			MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			received |= m != null;
 			m?.Invoke(script, argument == null ? null : new[] { argument });
 		}
-		if (!received && method != "OnEnable") throw new System.MissingMethodException(method);
+		if (requireReceiver && !received) throw new System.MissingMethodException(method);
 	}
 }
 
