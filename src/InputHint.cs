@@ -8,7 +8,7 @@ public class InputHint : MonoBehaviour
 	{
 		// Scale factor relative to a 640-pixel-high reference layout; on a 1280-pixel-high screen
 		// it is 2, doubling every inset and font size.
-		float curWidth = Screen.height/640f;
+		float scale = Screen.height/640f;
 		
 		for(int i=0; i<transform.childCount; i++)
 		{			
@@ -16,16 +16,16 @@ public class InputHint : MonoBehaviour
 			{
 				Rect pixelInset = transform.GetChild(i).guiTexture.pixelInset;
 			
-				pixelInset.x *= curWidth;
-				pixelInset.y *= curWidth;
-				pixelInset.width *= curWidth;
-				pixelInset.height *= curWidth;
+				pixelInset.x *= scale;
+				pixelInset.y *= scale;
+				pixelInset.width *= scale;
+				pixelInset.height *= scale;
 			
 				transform.GetChild(i).guiTexture.pixelInset = pixelInset;
 			}
 			else if(transform.GetChild(i).guiText)
 			{
-				transform.GetChild(i).guiText.fontSize = (int)(curWidth*transform.GetChild(i).guiText.fontSize);
+				transform.GetChild(i).guiText.fontSize = (int)(scale*transform.GetChild(i).guiText.fontSize);
 			}
 		}
 		
