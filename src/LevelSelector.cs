@@ -94,9 +94,7 @@ public class LevelSelector : MonoBehaviour {
 		int initialLifeCount = SavesManager.GetInt("InitialLifeCount", 0);
 		
 		// Lives start at the larger of the saved count and the default.
-		int maxInitialLifeCount = initialLifeCount > Character.s_initialLifeCount ? initialLifeCount : Character.s_initialLifeCount;
-		
-		Character.s_lifeCount = maxInitialLifeCount;
+		Character.s_lifeCount = initialLifeCount > Character.s_initialLifeCount ? initialLifeCount : Character.s_initialLifeCount;
 		
 		m_loadingObject.SetActive(true);
 		Application.LoadLevelAsync(lvlIdx);
